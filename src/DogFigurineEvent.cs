@@ -21,7 +21,7 @@ public class DogFigurineEvent : MonoBehaviour {
 
 	EventManager eve;
 	GameObject canvas;
-	public GetItemDate itemDate;
+	public CreateItemDate itemDate;
 
 
 	private enum Text{
