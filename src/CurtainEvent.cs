@@ -29,7 +29,7 @@ public class CurtainEvent : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		GameDate.BGMName = "rain_noise";
+		GameDate.BGM_Name = "rain_noise";
 		SingletonMonoBehaviour<AudioManager>.Instance.PlayBGM("rain_noise");
 		canvas = GameObject.Find("Canvas");
 		eve = canvas.GetComponent<EventManager> ();

@@ -135,9 +135,14 @@ public class ItemClick : MonoBehaviour {
 
 	void PostItem(){
 		
-		// FlgCount starts at its inspector value. Only 0, nothing left to hand in, shows line 0.
+		// FlgCount starts at its inspector value. Only 0, nothing left to hand in, shows line 0;
+		// until then the selected item is handed in.
 		if (FlgCount == 0)
 			SetMassage (0);
+		else {
+			GameObject item = ItemManager.GetSelectItem ();
+			FlgManagement (item != null ? item.name : null);
+		}
 	}
 		
 		
@@ -170,7 +175,8 @@ public class ItemClick : MonoBehaviour {
 				Flg++;
 				StateFlg[i] = true;
 				FlgCount--;
-				// Called once for each matched slot.
+				// Called once for each matched slot. The frame is a child of the item, so it goes first.
+				ItemManager.ReleaseFrame();
 				ItemManager.deleteItem();
 			}
 		}

@@ -31,7 +31,7 @@ public class ShowPanels : MonoBehaviour {
 		// titleMenu is only found in the Title scene; showPanel and hidePanel touch it only under
 		// the same scene check.
 		if (UnityEngine.SceneManagement.SceneManager.GetActiveScene ().name == "Title") {
-            GameDate.BGMName = "Title";
+            GameDate.BGM_Name = "Title";
             SingletonMonoBehaviour<AudioManager>.Instance.PlayBGM("Title");
 			//タイトル画面の選択画面
 			titleMenu = common.Unit.FindGameObject (canvas.transform, "Title_Menu");
