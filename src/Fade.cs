@@ -38,6 +38,7 @@ public class Fade : MonoBehaviour {
             gameObject.GetComponent<Image>().color = new Color(0.0f, 0.0f, 0.0f, 0.0f);
             // オブジェクトを無効化
             gameObject.SetActive(false);
+            return;
 
         }
 
