@@ -46,6 +46,7 @@ public class MemoEvent : MonoBehaviour {
 					GameObject.Destroy(this.gameObject);
 				}else{
 					eve.SetSelectItem (this.gameObject);
+					eve.SetFrame (this.gameObject);
 				}
 			} else {
 				eve.SetSelectItem (this.gameObject);

@@ -9,6 +9,7 @@ public class SelectEvent : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         // BGMの再生
+        GameDate.BGM_Name = "chapter_while";
         SingletonMonoBehaviour<AudioManager>.Instance.PlayBGM("chapter_while");
 	}
 
@@ -25,6 +26,8 @@ public class SelectEvent : MonoBehaviour {
 	public void Push(string str)
 	{
         SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("episode");
+        //ヒントはチャプターの最初から
+        GameDate.HintFlg = 0;
         switch (str) {
 		case "0":
 			// ChapterChange holds the chapter scene name, which ShowPanels' skip loads from the

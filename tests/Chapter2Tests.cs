@@ -141,6 +141,7 @@ public class Chapter2Tests : SceneTest
 
 		memo2.Push();
 		Assert.Same(memo2.gameObject, eve.GetSelectItem());
+		Assert.Same(memo2.transform, ItemManager.frame.transform.parent);
 		Assert.True(Has("Pen"));
 		Assert.True(Has("Memo2"));
 	}

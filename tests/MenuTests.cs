@@ -149,17 +149,27 @@ public class MenuTests : SceneTest
 	[Fact]
 	public void ChapterSelect_AChapterButtonSetsTheChapterMarksItSavesAndFadesToItsScene_TenGoesToTitle()
 	{
+		GameDate.BGM_Name = "Title";
+		GameDate.HintFlg = 2;
 		Managers("Select");
 		SelectEvent select = canvas.AddComponent<SelectEvent>();
 		Frames();
 		Assert.Equal("chapter_while", Bgm.clip.name);
 		select.Push("5");
+		Assert.Equal(0, GameDate.HintFlg);
 		Assert.Equal("Chapter3_2", GameDate.ChapterChange);
 		Assert.True(GameDate.Chapter3_2_New_Clear);
 		Assert.Contains("\"Chapter3_2_New\":true", SaveFile);
 		Assert.Equal("Select", SceneManager.GetActiveScene().name);
 		Assert.Equal("mp3_cp2_a", AfterFade());
 		Assert.True(Bgm.isPlaying);
+		// The option panel opened in the room plays the music by its name.
+		GameObject option = new GameObject("Option");
+		foreach (string name in new[] { "BGM_ON", "BGM_OFF", "SE_ON", "SE_OFF", "Fast", "Normal", "Low" })
+			Add(option, name).AddComponent<Image>();
+		option.AddComponent<Option>();
+		Frames();
+		Assert.Equal("chapter_while", Bgm.clip.name);
 
 		select = new GameObject("Select").AddComponent<SelectEvent>();
 		Frames();
