@@ -187,14 +187,14 @@ public class GameDate : MonoBehaviour
 		if (1 < managers.Length)
 		{
 			Destroy(this.gameObject);
+			return;
 		}
 		else
 		{
 			DontDestroyOnLoad(this.gameObject);
 		}
 
-		// This also runs on a copy about to be destroyed, because Destroy is deferred. Any static
-		// value not yet saved is then replaced by the file's contents.
+		// Only the kept instance loads, so a copy being destroyed leaves unsaved values as they are.
 		load();
 	}
 

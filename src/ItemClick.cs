@@ -175,9 +175,10 @@ public class ItemClick : MonoBehaviour {
 				Flg++;
 				StateFlg[i] = true;
 				FlgCount--;
-				// Called once for each matched slot. The frame is a child of the item, so it goes first.
+				// One item fills the first matching slot only. The frame is a child of the item, so it goes first.
 				ItemManager.ReleaseFrame();
 				ItemManager.deleteItem();
+				break;
 			}
 		}
 		

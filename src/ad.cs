@@ -12,6 +12,7 @@ public class ad : MonoBehaviour
 	public string ios_Interstitial;
 
 	InterstitialAd interstitial;
+	BannerView banner;
 	AdRequest request;
 	bool is_close_interstitial;
 
@@ -30,7 +31,11 @@ public class ad : MonoBehaviour
 	public void RequestBanner()
 	{
 		string id = Android_Banner;
-		BannerView banner = new BannerView(id,AdSize.Banner,AdPosition.Top);
+		// 前のバナーは消してから作り直す
+		if( banner != null ) {
+			banner.Destroy ();
+		}
+		banner = new BannerView(id,AdSize.Banner,AdPosition.Top);
 		AdRequest request = new AdRequest.Builder().Build();
 		banner.LoadAd (request);
 	}

@@ -34,6 +34,7 @@ namespace GoogleMobileAds.Api
 		}
 
 		public void LoadAd(AdRequest request) => Debug.Log("[ad] banner " + id + " requested at " + position);
+		public void Destroy() { }
 	}
 
 	public class InterstitialAd

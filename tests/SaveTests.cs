@@ -51,11 +51,14 @@ public class SaveTests : SceneTest
 	}
 
 	[Fact]
-	public void ASecondGameDateDestroysItselfAndTheFirstIsKeptAcrossScenes()
+	public void ASecondGameDateDestroysItselfAndTheFirstIsKeptAcrossScenes_WithTheUnsavedProgress()
 	{
 		Wake();
+		GameDate.save();
+		GameDate.Chapter1KeyItemFlg = true;
 		UnityEngine.SceneManagement.SceneManager.LoadScene("Select");
 		Wake();
 		Assert.Single(GameObject.FindGameObjectsWithTag("GameDate"));
+		Assert.True(GameDate.Chapter1KeyItemFlg);
 	}
 }
