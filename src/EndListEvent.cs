@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 /// <summary>
 /// Clears the lock overlay of each ending already reached and loads an ending scene when its button
@@ -9,14 +8,6 @@ public class EndListEvent : MonoBehaviour {
 
 	GameObject canvas;
 	EventManager eve;
-
-	static Dictionary<string,int>dr = new Dictionary<string,int>(){
-		{ "0",1 },
-		{ "1",1 },
-		{ "2",1 },
-		{ "3",1 },
-		{ "4",1 },
-	};
 
 
 	void Start ()

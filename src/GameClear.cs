@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using System.Collections.Generic;
 
 /// <summary>
 /// Buttons on the clear screen: social sharing, the store page, scene changes, and a confirm window
@@ -19,26 +18,6 @@ public class GameClear : MonoBehaviour
 
 
     string nextScene;//ウィンドウ用遷移先保持用
-
-
-    static Dictionary<string, int>
-        ds = new Dictionary<string, int>() {
-		{ "line",1 },
-		{ "twitter",1 },
-		{ "facebook",1 },
-		{ "title",1 },
-		{ "single",1 },
-	};
-
-    static Dictionary<string, int>
-        dt = new Dictionary<string, int>() {
-		{ "title",1 },
-		{ "select",1 },
-		{ "continue",1 },
-		{ "review",1 },
-	};
-
-
 
 
     void Start()
