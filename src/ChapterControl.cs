@@ -36,8 +36,8 @@ public class ChapterControl : MonoBehaviour {
     {
         NewPath = "novel/data/images/image/chapter/chapter_new";
         ClearPath = "novel/data/images/image/chapter/chapter_clear";
-        NewSprite = (Sprite)Resources.Load<Sprite>(NewPath);
-        ClearSprite = (Sprite)Resources.Load<Sprite>(ClearPath);
+        NewSprite = Resources.Load<Sprite>(NewPath);
+        ClearSprite = Resources.Load<Sprite>(ClearPath);
 
         canvas = GameObject.Find("Canvas");
         eve = canvas.GetComponent<EventManager>();

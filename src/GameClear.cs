@@ -79,7 +79,7 @@ public class GameClear : MonoBehaviour
     /// </summary>
     public void YesNoWindou(string name)
     {
-        eve.ObjectSetActive(("OneCushion"), true);
+        eve.ObjectSetActive("OneCushion", true);
         nextScene = name;
     }
     /// <summary>
@@ -102,7 +102,7 @@ public class GameClear : MonoBehaviour
 
             }
         }
-        else eve.ObjectSetActive(("OneCushion"), false);
+        else eve.ObjectSetActive("OneCushion", false);
     }
 
 
