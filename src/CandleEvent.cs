@@ -103,9 +103,8 @@ public class CandleEvent : MonoBehaviour {
 
     public string GetSprite(int i) {
 
-        string testnum = test[i].ToString();
         string str = null;
-        switch (testnum) {
+        switch (test[i].ToString()) {
             case "1":
                 str = "mp5_2_candle_gold";
                 break;

@@ -23,15 +23,10 @@ public class DeskEvent : MonoBehaviour {
         eve = canvas.GetComponent<EventManager>();
 
         // Expected order: box1 Doll4, box2 Doll2, box3 Doll1, box4 Doll3.
-        HoldDollData A = new HoldDollData("Doll4",false);
-        HoldDollData B = new HoldDollData("Doll2",false);
-        HoldDollData C = new HoldDollData("Doll1", false);
-        HoldDollData D = new HoldDollData("Doll3", false);
-
-        holdDollData.Add("box1",A);
-        holdDollData.Add("box2",B);
-        holdDollData.Add("box3",C);
-        holdDollData.Add("box4",D);
+        holdDollData.Add("box1",new HoldDollData("Doll4",false));
+        holdDollData.Add("box2",new HoldDollData("Doll2",false));
+        holdDollData.Add("box3",new HoldDollData("Doll1", false));
+        holdDollData.Add("box4",new HoldDollData("Doll3", false));
     }
 
 	// Update is called once per frame

@@ -96,11 +96,10 @@ public class DoorEventChapter : MonoBehaviour {
 					// ShowPanels' skip loads whatever ChapterChange holds, so from here skip goes
 					// to "GameClear".
 					GameDate.ChapterChange = "GameClear" ;
-					// This is null outside Chapter1_1 to Chapter5_2; see nowScene.
-					string nowscene =nowScene();
+					// nowScene gives null outside Chapter1_1 to Chapter5_2.
 					//中間画面決定:数字　nowSceneで認識
 					//画面遷移処理　0.3秒
-					FadeManager.Instance.LoadLevel (nowscene,0.3f ,false);
+					FadeManager.Instance.LoadLevel (nowScene (),0.3f ,false);
 				}
 			} else {
                 SingletonMonoBehaviour<AudioManager>.Instance.PlaySE ("key_lock");

@@ -31,12 +31,9 @@ public class Event : MonoBehaviour {
 		eve = this.gameObject.GetComponent<EventManager> ();
 		setAllChild (this.transform);
 		// Each slot expects one book: upper book3, middle book2, lower book1.
-		HoldBookData book1 = new HoldBookData (false, null,"book3",false);
-		HoldBookData book2 = new HoldBookData (false, null,"book2",false);
-		HoldBookData book3 = new HoldBookData (false, null,"book1",false);
-		holdBookData.Add ("upper",book1);
-		holdBookData.Add ("middle",book2);
-		holdBookData.Add ("lower",book3);
+		holdBookData.Add ("upper",new HoldBookData (false, null,"book3",false));
+		holdBookData.Add ("middle",new HoldBookData (false, null,"book2",false));
+		holdBookData.Add ("lower",new HoldBookData (false, null,"book1",false));
 	}
 		
 	//・探偵事務所
@@ -107,8 +104,7 @@ public class Event : MonoBehaviour {
 			break;
 
 		case "book":
-			string text = "下の方に分厚い本が並んでいる。";
-			eve.SetTextMassage(text);
+			eve.SetTextMassage("下の方に分厚い本が並んでいる。");
 			break;
 		}
 	}

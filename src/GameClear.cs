@@ -57,12 +57,8 @@ public class GameClear : MonoBehaviour
                 FadeManager.Instance.LoadLevel("Select", 0.3f, true);
                 break;
             case "continue":
-                {
-                    // Reloading the active scene by its own name restarts it from its initial
-                    // state.
-                    string sceneName = SceneManager.GetActiveScene().name;
-                    FadeManager.Instance.LoadLevel(sceneName, 0.3f, true);
-                }
+                // Reloading the active scene by its own name restarts it from its initial state.
+                FadeManager.Instance.LoadLevel(SceneManager.GetActiveScene().name, 0.3f, true);
                 break;
             case "review":
                 Application.OpenURL("market://play.google.com/store/apps/developer?id=ExampleGameStudio");

@@ -268,7 +268,6 @@ public class GameDate : MonoBehaviour
 	public void load()
 	{
 		string path = Application.persistentDataPath + "/save.bytes";
-		TextAsset Savemana = Resources.Load("save") as TextAsset;
 		Save save = null;
 
 		// With no file, as on a first launch, the statics keep their current values.

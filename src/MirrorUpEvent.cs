@@ -50,23 +50,17 @@ public class MirrorUpEvent : MonoBehaviour {
                                 // problem[number]; the slot index is carried through this field,
                                 // not a parameter.
                                 number = 0;
-                                string pipsL = SelectColor(name);
-                                GameObject PigeonL = common.Unit.FindGameObject(canvas.transform, name);
-                                eve.ChangeImageSprite(PigeonL, pipsL);
+                                eve.ChangeImageSprite(common.Unit.FindGameObject(canvas.transform, name), SelectColor(name));
                                 break;
 
                             case "RedSpray":
                                 number = 0;
-                                string pipsR = SelectColor(name);
-                                GameObject PigeonR = common.Unit.FindGameObject(canvas.transform, name);
-                                eve.ChangeImageSprite(PigeonR, pipsR);
+                                eve.ChangeImageSprite(common.Unit.FindGameObject(canvas.transform, name), SelectColor(name));
                                 break;
 
                             case "YellowSpray":
                                 number = 0;
-                                string pipsY = SelectColor(name);
-                                GameObject PigeonY = common.Unit.FindGameObject(canvas.transform, name);
-                                eve.ChangeImageSprite(PigeonY, pipsY);
+                                eve.ChangeImageSprite(common.Unit.FindGameObject(canvas.transform, name), SelectColor(name));
                                 break;
                         }
                     }
@@ -80,23 +74,17 @@ public class MirrorUpEvent : MonoBehaviour {
                             case "BlueSpray":
                                 // Post owns slot 1.
                                 number = 1;
-                                string pipsL = SelectColor(name);
-                                GameObject PigeonL = common.Unit.FindGameObject(canvas.transform, name);
-                                eve.ChangeImageSprite(PigeonL, pipsL);
+                                eve.ChangeImageSprite(common.Unit.FindGameObject(canvas.transform, name), SelectColor(name));
                                 break;
 
                             case "RedSpray":
                                 number = 1;
-                                string pipsR = SelectColor(name);
-                                GameObject PigeonR = common.Unit.FindGameObject(canvas.transform, name);
-                                eve.ChangeImageSprite(PigeonR, pipsR);
+                                eve.ChangeImageSprite(common.Unit.FindGameObject(canvas.transform, name), SelectColor(name));
                                 break;
 
                             case "YellowSpray":
                                 number = 1;
-                                string pipsY = SelectColor(name);
-                                GameObject PigeonY = common.Unit.FindGameObject(canvas.transform, name);
-                                eve.ChangeImageSprite(PigeonY, pipsY);
+                                eve.ChangeImageSprite(common.Unit.FindGameObject(canvas.transform, name), SelectColor(name));
                                 break;
                         }
                     }
@@ -110,23 +98,17 @@ public class MirrorUpEvent : MonoBehaviour {
                             case "BlueSpray":
                                 // SunFlower owns slot 2.
                                 number = 2;
-                                string pipsL = SelectColor(name);
-                                GameObject PigeonL = common.Unit.FindGameObject(canvas.transform, name);
-                                eve.ChangeImageSprite(PigeonL, pipsL);
+                                eve.ChangeImageSprite(common.Unit.FindGameObject(canvas.transform, name), SelectColor(name));
                                 break;
 
                             case "RedSpray":
                                 number = 2;
-                                string pipsR = SelectColor(name);
-                                GameObject PigeonR = common.Unit.FindGameObject(canvas.transform, name);
-                                eve.ChangeImageSprite(PigeonR, pipsR);
+                                eve.ChangeImageSprite(common.Unit.FindGameObject(canvas.transform, name), SelectColor(name));
                                 break;
 
                             case "YellowSpray":
                                 number = 2;
-                                string pipsY = SelectColor(name);
-                                GameObject PigeonY = common.Unit.FindGameObject(canvas.transform, name);
-                                eve.ChangeImageSprite(PigeonY, pipsY);
+                                eve.ChangeImageSprite(common.Unit.FindGameObject(canvas.transform, name), SelectColor(name));
                                 break;
                         }
                     }

@@ -69,11 +69,9 @@ public class SafeUpEvent : MonoBehaviour {
     /// slot 1, Grass slot 2, Water slot 0.
     /// </summary>
     public void SelectColor(string name,int i) {
-        string problemStr = problem[i];
-      
         GameObject nameObj = common.Unit.FindGameObject(canvas.transform, name);
 
-        switch (problemStr) {
+        switch (problem[i]) {
             case "0":
                 eve.ChangeImageSprite(nameObj, "Fire");
                 problem[i] = "1";

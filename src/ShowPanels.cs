@@ -84,8 +84,7 @@ public class ShowPanels : MonoBehaviour {
 			// "GameClear" after a door clear, or "GameEnd_3" after that ending.
 			case"skip":
 				//飛ばす　プレイヤー
-				string skip =GameDate.ChapterChange;
-				FadeManager.Instance.LoadLevel(skip, 0.3f,true);
+				FadeManager.Instance.LoadLevel(GameDate.ChapterChange, 0.3f,true);
 				break;
 			case "title":
 				if (UnityEngine.SceneManagement.SceneManager.GetActiveScene ().name == "Player") {
@@ -136,8 +135,7 @@ public class ShowPanels : MonoBehaviour {
 
 		case "skip":
 			//テストから　飛ばす
-			string skip =GameDate.ChapterChange;
-			FadeManager.Instance.LoadLevel(skip, 0.3f,true);
+			FadeManager.Instance.LoadLevel(GameDate.ChapterChange, 0.3f,true);
 			break;
 		case "hint":
 			eve.ObjectSetActive ("Hint",true);
