@@ -35,19 +35,19 @@ public class ChairEvent : MonoBehaviour {
 
 		// flg[0] records whether the chair has been moved; each tap flips it, so flg needs at
 		// least one element.
-		if (flg [0] == false) {
+		if (flg [(int)mode.chair] == false) {
 			eve.ChangeBackGroundSprite (this.gameObject, "cp1_2_2");
 			if (Mallet != null) {
 				Mallet.SetActive (true);
 			}
-			flg [0] = true;
+			flg [(int)mode.chair] = true;
 			return;
 		} else {
 			eve.ChangeBackGroundSprite(this.gameObject, "cp1_2_1");
 			if (Mallet != null) {
 				Mallet.SetActive (false);
 			}
-			flg [0] = false;
+			flg [(int)mode.chair] = false;
 			return;
 		}
 	}

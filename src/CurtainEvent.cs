@@ -55,7 +55,7 @@ public class CurtainEvent : MonoBehaviour {
 				textFlg = true;
 			} else {
 				SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("curtain_out");
-				flg [0] = false;
+				flg [(int)flgType.curtain] = false;
 				fadeCurtain ();
 			}
 			break;
@@ -63,7 +63,7 @@ public class CurtainEvent : MonoBehaviour {
 			
 		case "Dog":
 			// The dog figurine zoom opens only while flg[0] is false.
-			if (flg [0] == false) {
+			if (flg [(int)flgType.curtain] == false) {
 				figurinesObj.SetActive (true);
 			}
 

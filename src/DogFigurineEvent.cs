@@ -27,7 +27,7 @@ public class DogFigurineEvent : MonoBehaviour {
 	private enum Text{
 		none,
 		open,
-		itme,
+		item,
 		end,
 	}
 
@@ -50,7 +50,7 @@ public class DogFigurineEvent : MonoBehaviour {
 			mode = ObjectMode.none;
 			break;
 		case ObjectMode.none:
-			eve.SetTextMassage (scenarios [3]);
+			eve.SetTextMassage (scenarios [(int)Text.end]);
 			break;
 		}
 	}
@@ -68,7 +68,7 @@ public class DogFigurineEvent : MonoBehaviour {
 					SingletonMonoBehaviour<AudioManager>.Instance.PlaySE("pottery_crash");
 					eve.ReleaseFrame ();
 					keydate [key] = true;
-					eve.SetTextMassage (scenarios [1]);
+					eve.SetTextMassage (scenarios [(int)Text.open]);
 					flg = false;
 					eve.ChangeBackGroundSprite (this.gameObject, "cp1_1_4");
 					mode = ObjectMode.TakeItem;
@@ -82,13 +82,13 @@ public class DogFigurineEvent : MonoBehaviour {
 
 		// Any other item, or no item, shows scenarios[0].
 		if (flg) {
-			eve.SetTextMassage (scenarios [0]);
+			eve.SetTextMassage (scenarios [(int)Text.none]);
 		}
 	}
 
 	//鍵をGETするモード
 	public void TakeItem(){
-		eve.getItem ("Key",scenarios[2]);
+		eve.getItem ("Key",scenarios[(int)Text.item]);
 		eve.ChangeBackGroundSprite (this.gameObject, "cp1_1_5");
 	}
 }

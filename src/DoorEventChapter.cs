@@ -15,7 +15,7 @@ public class DoorEventChapter : MonoBehaviour {
 		back,
 	}
 	enum keyEvent{
-		opne,
+		open,
 	}
 	enum text{
 		DoorOn,
@@ -60,7 +60,7 @@ public class DoorEventChapter : MonoBehaviour {
 		switch (push) {
 		case "Door":
 			//キーがあるか
-			if (Keyflg [0]) {
+			if (Keyflg [(int)keyEvent.open]) {
 				// The door takes two presses. The first only swaps the background and sets
 				// DoorOpenFlg. The next one loads the between-chapter scene.
 				if (!DoorOpenFlg) {
@@ -88,7 +88,7 @@ public class DoorEventChapter : MonoBehaviour {
 					}
 
 					//扉あけるセリフ
-					eve.SetTextMassage (scenarios [0]);
+					eve.SetTextMassage (scenarios [(int)text.DoorOn]);
 					DoorOpenFlg = true;
 
 				}else
@@ -104,7 +104,7 @@ public class DoorEventChapter : MonoBehaviour {
 			} else {
                 SingletonMonoBehaviour<AudioManager>.Instance.PlaySE ("key_lock");
 				//シナリオ送り
-				eve.SetTextMassage (scenarios [1]);
+				eve.SetTextMassage (scenarios [(int)text.DoorOff]);
 			}
 			break;
 		case "KeyHole":
@@ -125,9 +125,9 @@ public class DoorEventChapter : MonoBehaviour {
 	public void KeyOpen()
 	{
 		//キーあるか
-		if (Keyflg [0]) {
+		if (Keyflg [(int)keyEvent.open]) {
 			//シナリオ送り
-			eve.SetTextMassage (scenarios[4]);
+			eve.SetTextMassage (scenarios[(int)text.keyOpen]);
 		} else {
 			// Stays true unless the key branch runs. No selection, a non-inventory click or an
 			// already used key all end in scenarios[3].
@@ -148,7 +148,7 @@ public class DoorEventChapter : MonoBehaviour {
                     // then routes later calls to scenarios[4].
                     SingletonMonoBehaviour<AudioManager>.Instance.PlaySE ("key_open");
                     //キーフラグ追加
-                    Keyflg [0] = true;
+                    Keyflg [(int)keyEvent.open] = true;
 
 					//フレーム消し
 					eve.ReleaseFrame ();
@@ -157,7 +157,7 @@ public class DoorEventChapter : MonoBehaviour {
 					keydate [name] = true;
 
 					//シナリオ送り
-					eve.SetTextMassage (scenarios [2]);
+					eve.SetTextMassage (scenarios [(int)text.KeyOn]);
 					otherClick = false;
 
 					//	アイテム削除 選択しているアイテム
@@ -171,7 +171,7 @@ public class DoorEventChapter : MonoBehaviour {
 			} 
 			if (otherClick)  {
 				//シナリオ送り　違うアイテムを表示します
-				eve.SetTextMassage (scenarios [3]);
+				eve.SetTextMassage (scenarios [(int)text.KeyOff]);
 			}
 		}
 	}

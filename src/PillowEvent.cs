@@ -49,7 +49,7 @@ public class PillowEvent : MonoBehaviour {
 				GameObject Pillow_1 = Unit.FindGameObject (canvas.transform, "Pillow_1");
 				eve.ChangeImageSprite (Pillow_1, "Pillow_2");
 				ItemFlg = true;
-				eve.getItem ("MinuteHandItem", scenarios [1]);
+				eve.getItem ("MinuteHandItem", scenarios [(int)message.GetMessage]);
 			}else{
 				DifferSelectITem ();
 			}
@@ -59,9 +59,9 @@ public class PillowEvent : MonoBehaviour {
 	public void DifferSelectITem(){
 		// Chooses between the message before the item is taken and the one after.
 		if (ItemFlg == false) {
-			eve.SetTextMassage (scenarios [0]);
+			eve.SetTextMassage (scenarios [(int)message.DifferMessage]);
 		} else {
-			eve.SetTextMassage (scenarios [2]);
+			eve.SetTextMassage (scenarios [(int)message.none]);
 		}
 	}
 }
