@@ -14,9 +14,9 @@ public class CandleEvent : MonoBehaviour {
     List<GameObject> candleObj = new List<GameObject>();
 
     /// <summary>
-    /// test[i] is the candle at position i; fireFlg[i] is whether position i is lit.
+    /// candleNum[i] is the candle at position i; fireFlg[i] is whether position i is lit.
     /// </summary>
-    int[] test = new int[] { 1, 2, 3 };
+    int[] candleNum = new int[] { 1, 2, 3 };
     bool[] fireFlg = new bool[3];
     /// <summary>
     /// Each position gives its candle number, plus 5 if lit. "682" means gold lit at 0, copper lit
@@ -85,9 +85,9 @@ public class CandleEvent : MonoBehaviour {
     }
 
     public void change(int a ,int b) {
-        int C = test[a];
-        test[a] = test[b];
-        test[b] = C;
+        int C = candleNum[a];
+        candleNum[a] = candleNum[b];
+        candleNum[b] = C;
 
         //切り替え
         bool flg = fireFlg[a];
@@ -104,7 +104,7 @@ public class CandleEvent : MonoBehaviour {
     public string GetSprite(int i) {
 
         string str = null;
-        switch (test[i].ToString()) {
+        switch (candleNum[i].ToString()) {
             case "1":
                 str = "mp5_2_candle_gold";
                 break;
@@ -155,10 +155,10 @@ public class CandleEvent : MonoBehaviour {
 
         for(int i = 0; i < 3; i++) {
             if (fireFlg[i]) {
-                str += (test[i] + 5).ToString();
+                str += (candleNum[i] + 5).ToString();
             }
             else {
-                str += test[i];
+                str += candleNum[i];
             }
         }
 

@@ -37,9 +37,9 @@ public class ClockEvent : MonoBehaviour {
 			if(hourNum > Max){
 				hourNum = Min;
 			}
-			RectTransform image = hour.GetComponent<RectTransform>();
+			RectTransform rect = hour.GetComponent<RectTransform>();
 			float rot = Angle * hourNum;
-			image.localRotation = Quaternion.Euler (0,0,rot);
+			rect.localRotation = Quaternion.Euler (0,0,rot);
 		}
 	}
 
@@ -50,9 +50,9 @@ public class ClockEvent : MonoBehaviour {
 			if (minuteNum > Max) {
 				minuteNum = Min;
 			}
-			RectTransform image = minute.GetComponent<RectTransform> ();
+			RectTransform rect = minute.GetComponent<RectTransform> ();
 			float rot = Angle * minuteNum;
-			image.localRotation = Quaternion.Euler (0, 0, rot);
+			rect.localRotation = Quaternion.Euler (0, 0, rot);
 		}
 	}
 

@@ -73,8 +73,8 @@ public class DogFigurineEvent : MonoBehaviour {
 					eve.ChangeBackGroundSprite (this.gameObject, "cp1_1_4");
 					mode = ObjectMode.TakeItem;
 					eve.Delete ();
-					GameObject canvas = Unit.FindGameObject(this.canvas.transform,"02");
-					eve.ChangeBackGroundSprite (canvas, "cp1_1_6");
+					GameObject background = Unit.FindGameObject(canvas.transform,"02");
+					eve.ChangeBackGroundSprite (background, "cp1_1_6");
 
 				}
 			}

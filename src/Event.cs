@@ -145,7 +145,7 @@ public class Event : MonoBehaviour {
 				if (fileName != null) {
 					this.ItemObjectHold (item);
 					holdBookData [str].bookflg = true;
-					holdBookData [str].holdbookObjevt = item;
+					holdBookData [str].holdbookObject = item;
 					// A wrong book fills the slot without counting toward the solution.
 					if(holdBookData [str].CorrectBook == item.name){
 						holdBookData [str].CorrectFlg = true;
@@ -166,8 +166,8 @@ public class Event : MonoBehaviour {
 			if (AllBookClear == false) {
 				Image image = childData [str].GetComponent<Image>();
 				image.color = new Color(255,255,255,0);
-				eve.getItem (holdBookData [str].holdbookObjevt.name, "本を手に入れた");
-				holdBookData [str].holdbookObjevt = null;
+				eve.getItem (holdBookData [str].holdbookObject.name, "本を手に入れた");
+				holdBookData [str].holdbookObject = null;
 				holdBookData [str].bookflg = false;
 				holdBookData [str].CorrectFlg = false;
 			}
@@ -182,15 +182,15 @@ public class Event : MonoBehaviour {
 	}
 
 	public void test(){
-		int num = 0;
+		int correctCount = 0;
 		foreach (string key in holdBookData.Keys) {
 			if (holdBookData [key].CorrectFlg == true) {
-				num++;
+				correctCount++;
 			}
 		}
 
 		// Needs all three slots correct; AllBookClear makes the key drop only once.
-		if (num == 3) {
+		if (correctCount == 3) {
 			if (AllBookClear == false) {
 				item = true;
 				AllBookClear = true;

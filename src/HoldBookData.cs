@@ -6,13 +6,13 @@ using UnityEngine;
 /// </summary>
 public class HoldBookData{
 	public bool bookflg;						//本を持っているかどうか
-	public GameObject holdbookObjevt;					//選択した本を欲し用
+	public GameObject holdbookObject;					//選択した本を欲し用
 	public string CorrectBook;
 	public bool CorrectFlg;
 
 	public HoldBookData(bool flg, GameObject obj,string str,bool flg2){
 		bookflg = flg;
-		holdbookObjevt = obj;
+		holdbookObject = obj;
 		CorrectBook = str;
 		CorrectFlg = flg2;
 	}
